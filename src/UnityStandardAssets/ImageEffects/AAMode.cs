@@ -1,0 +1,16 @@
+namespace UnityStandardAssets.ImageEffects
+{
+	/// <summary>
+	/// Explicit values keep each mode's stored number fixed if entries are reordered.
+	/// </summary>
+	public enum AAMode
+	{
+		FXAA2 = 0,
+		FXAA3Console = 1,
+		FXAA1PresetA = 2,
+		FXAA1PresetB = 3,
+		NFAA = 4,
+		SSAA = 5,
+		DLAA = 6,
+	}
+}
