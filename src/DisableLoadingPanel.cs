@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 
 /// <summary>
 /// Closes the loading panel and shows the main menu, and resets time scale in case it is still

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RoboRyanTron.Unite2017.Events;
 using UnityEngine.UI;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 using Crosstales.RTVoice;
 using UnityEngine.Advertisements;
 

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 using Crosstales.RTVoice;
 using ControlFreak2;
 using UnityEngine.Advertisements;
-using ControlFreak2.Examples.FPS;
 
 /// <summary>
 /// Update tests the step flags in the order below and acts on the first one set, so only that

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>Breaks as a BreakableObject does.</summary>
+public class MineExplosion : BreakableObject
+{
+}
