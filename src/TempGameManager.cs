@@ -73,13 +73,25 @@ public class TempGameManager : MonoBehaviour
 			}
 	}
 
+	/// <summary>
+	/// Invoked by name three seconds after Awake: marks the environment that the level switched on.
+	/// </summary>
+	void TurnToStatic()
+	{
+		foreach (GameObject env in new GameObject[] { Env1, Env2, Env3, Env4 }) {
+			if (env.activeSelf) {
+				TurnToStatic (env);
+			}
+		}
+	}
+
 
 
 	void Start()
 	{
-		// GetInt returns 0 when "RemoveAds" was never saved, so a player who never bought ad
+		// GetInt returns 0 when "RemoveADDS" was never saved, so a player who never bought ad
 		// removal still sees the ad. Only a stored value of exactly 1 turns ads off.
-		if (PlayerPrefs.GetInt ("RemoveAds") != 1) {
+		if (PlayerPrefs.GetInt ("RemoveADDS") != 1) {
 			// The ad is shown first. Loading the next one right after keeps an interstitial ready
 			// for a later show.
 			AdmobAd.Instance().ShowInterstitialAd();

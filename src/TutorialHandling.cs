@@ -19,8 +19,8 @@ public class TutorialHandling : MonoBehaviour
                 Gernade, Jump, WalkRun, DogAttackButton, GameComplete;
     /// <summary>
     /// Static and shared. Update clears it once a step's setup has run, and the next step shows
-    /// only after something sets it true again: OnlyOnceTrue, the right mouse button, or the dog
-    /// branch's else.
+    /// only after something sets it true again: OnlyOnceTrue, the right mouse button, or the end of
+    /// the dog step.
     /// </summary>
     public static bool OnlyOnce;
     public static TutorialHandling Instance = null;
@@ -361,8 +361,8 @@ public class TutorialHandling : MonoBehaviour
 
         else if (DogAttackButton)
         {
-            // The setup runs only when the dog is present. The else branch runs with no dog, and
-            // also on every frame after the setup has cleared OnlyOnce.
+            // The setup runs only when the dog is present; DogSigth.DogAttack then ends the step.
+            // The else branch ends it at once in a game without a dog.
             if (OnlyOnce && DogIsInGame)
             {
                 TutorialObjs[2].transform.gameObject.SetActive(false);
@@ -398,7 +398,7 @@ public class TutorialHandling : MonoBehaviour
                 TutorialObjs[11].GetComponent<Animator>().enabled = true;
                 OnlyOnce = false;
             }
-            else
+            else if (!DogIsInGame)
             {
                 // This ends the dog step and sets GameComplete with OnlyOnce re-armed, so the
                 // completion branch runs on the next frame.

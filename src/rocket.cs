@@ -265,10 +265,12 @@ public class rocket : MonoBehaviour
 
 
     /// <summary>
-    /// Empty, so calling it has no effect.
+    /// Stops the dog tracking a killed enemy, and drops it as the dog's target.
     /// </summary>
     public void RemoveFromDogSigth(GameObject obj)
     {
-
+        DogSigth.trackingTargets.Remove(obj.GetComponent<CharacterStats>());
+        if (DogSigth.Instance != null && DogSigth.Instance.DogTarget == obj)
+            DogSigth.Instance.DogTarget = null;
     }
 }
