@@ -18,6 +18,7 @@ public abstract class World
 		WeaponInfo.Up = WeaponInfo.Down = false;
 		Button_Which_Show_Weapon_OneByOne.CounterForWeapon = 0;
 		Localize.currentLanguage = "English";
+		Localize.UpdateLanguage = false;
 		TutorialHandling.Instance = null;
 	}
 
