@@ -20,6 +20,7 @@ public abstract class World
 		Localize.currentLanguage = "English";
 		Localize.UpdateLanguage = false;
 		TutorialHandling.Instance = null;
+		CFX_Demo_RotateCamera.rotating = true;
 	}
 
 	/// <summary>The play scene as the start builds it, for the given level.</summary>
