@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum QueueMode { CompleteOthers }
 
 	public sealed class AnimationClip : Object
 	{
@@ -38,7 +38,7 @@ namespace UnityEngine
 
 		public void PlayQueued(string animation, QueueMode queue)
 		{
-			if (queue == QueueMode.PlayNow || playing == null) Play(animation);
+			if (playing == null) Play(animation);
 			else queued.Enqueue(animation);
 		}
 

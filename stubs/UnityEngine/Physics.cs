@@ -5,9 +5,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
-	public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+	public enum QueryTriggerInteraction { UseGlobal, Ignore }
 
 	/// <summary>Every collider is treated as a sphere around its object's position.</summary>
 	public class Collider : Component
@@ -36,7 +36,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 	}
 
 	public sealed class Rigidbody : Component
@@ -47,9 +46,7 @@ namespace UnityEngine
 
 		void Add(Vector3 force, ForceMode mode)
 		{
-			if (isKinematic) return;
-			if (mode == ForceMode.Force || mode == ForceMode.Impulse) force /= mass;
-			velocity += mode == ForceMode.Force || mode == ForceMode.Acceleration ? force * Time.deltaTime : force;
+			if (!isKinematic) velocity += mode == ForceMode.Force ? force / mass * Time.deltaTime : force / mass;
 		}
 
 		public void AddRelativeForce(float x, float y, float z, ForceMode mode = ForceMode.Force) =>
@@ -90,7 +87,7 @@ namespace UnityEngine
 				if (Vector3.Distance(closest, centre) <= c.reach && t < best)
 				{
 					best = t;
-					hitInfo = new RaycastHit { collider = c, point = closest };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public enum LightShadows { None, Hard, Soft }
 
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Point, Bilinear }
 
 	public class Texture : Object
 	{

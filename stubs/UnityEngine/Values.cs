@@ -164,7 +164,6 @@ namespace UnityEngine
 
 		public static Color red => new Color(1, 0, 0);
 		public static Color white => new Color(1, 1, 1);
-		public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 	}
 
 	public struct Rect
