@@ -298,6 +298,17 @@ public class MenuTests : World
 	}
 
 	[Fact]
+	public void ChosenLanguageRefreshesLocalizedTextsFallingBackToEnglish()
+	{
+		MenuManager2 picker = Picker();
+		Text label = Make("Label", picker.TextPanel).AddComponent<Text>();
+		label.gameObject.AddComponent<Localize>().key = "pressjumpbutton";
+		picker.SetItalian();
+		Host.Frame();
+		Assert.Equal("Press the jump button.", label.text);
+	}
+
+	[Fact]
 	public void LoadingPanelGivesWayToMainMenu()
 	{
 		DisableLoadingPanel loading = null;

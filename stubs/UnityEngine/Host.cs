@@ -30,7 +30,6 @@ namespace UnityEngine
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), nextKeys = new HashSet<KeyCode>();
 		internal static readonly HashSet<int> buttons = new HashSet<int>(), nextButtons = new HashSet<int>();
-		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>(), nextAxes = new Dictionary<string, float>();
 		static bool building;
 		static int frame;
 		internal static string activeScene = "", sceneToLoad;
@@ -49,7 +48,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects) MarkDestroyed(g);
 			objects.Clear(); destroys.Clear(); coroutines.Clear(); invokes.Clear();
-			keys.Clear(); nextKeys.Clear(); buttons.Clear(); nextButtons.Clear(); axes.Clear(); nextAxes.Clear();
+			keys.Clear(); nextKeys.Clear(); buttons.Clear(); nextButtons.Clear();
 			Logs.Clear(); Labels.Clear();
 			PlayerPrefs.DeleteAll();
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
@@ -77,7 +76,6 @@ namespace UnityEngine
 
 		public static void Press(KeyCode key) => nextKeys.Add(key);
 		public static void PressMouse(int button) => nextButtons.Add(button);
-		public static void SetAxis(string axisName, float value) => nextAxes[axisName] = value;
 
 		public static void Run(float seconds, float deltaTime = 1 / 30f)
 		{
@@ -88,7 +86,6 @@ namespace UnityEngine
 		{
 			frame++;
 			Swap(keys, nextKeys); Swap(buttons, nextButtons);
-			axes.Clear(); foreach (var a in nextAxes) axes[a.Key] = a.Value; nextAxes.Clear();
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 

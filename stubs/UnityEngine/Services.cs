@@ -55,12 +55,12 @@ namespace UnityEngine
 		public static float volume = 1;
 	}
 
-	/// <summary>What the host pressed for this frame.</summary>
+	/// <summary>What the host pressed for this frame; no mouse moves on this host.</summary>
 	public static class Input
 	{
 		public static bool GetKeyDown(KeyCode key) => Host.keys.Contains(key);
 		public static bool GetMouseButtonDown(int button) => Host.buttons.Contains(button);
-		public static float GetAxis(string axisName) => Host.axes.TryGetValue(axisName, out float v) ? v : 0;
+		public static float GetAxis(string axisName) => 0;
 	}
 
 	public sealed class GUIStyleState
