@@ -11,10 +11,17 @@ public class CharacterStats : MonoBehaviour
 	public bool EnemyNotDied = true;
 	public bool DogAttacking;
 
-	/// <summary>The character dies: health 0, the Animator's Dead bool set, its AI switched off.</summary>
+	/// <summary>
+	/// The character dies: health 0, its CapsuleCollider off so blasts pass the body, the Animator's
+	/// Dead bool set, its AI switched off.
+	/// </summary>
 	public void KillCharacter()
 	{
 		health = 0;
+		if (GetComponent<CapsuleCollider>())
+		{
+			GetComponent<CapsuleCollider>().enabled = false;
+		}
 		if (GetComponent<Animator>())
 		{
 			GetComponent<Animator>().SetBool("Dead", true);

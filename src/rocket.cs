@@ -265,12 +265,15 @@ public class rocket : MonoBehaviour
 
 
     /// <summary>
-    /// Stops the dog tracking a killed enemy, and drops it as the dog's target.
+    /// Stops the dog tracking a killed enemy, and drops it as the dog's target, so a dog running at
+    /// it turns back without a bite.
     /// </summary>
     public void RemoveFromDogSigth(GameObject obj)
     {
         DogSigth.trackingTargets.Remove(obj.GetComponent<CharacterStats>());
         if (DogSigth.Instance != null && DogSigth.Instance.DogTarget == obj)
             DogSigth.Instance.DogTarget = null;
+        if (DogScript.Instance != null && DogScript.Instance.Target == obj)
+            DogScript.Instance.Target = null;
     }
 }

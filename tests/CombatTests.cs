@@ -216,6 +216,47 @@ public class CombatTests : World
 	}
 
 	[Fact]
+	public void BlastOnABodyPassesItAndKillsTheEnemyBeyond()
+	{
+		PlayScene scene = Play(3);
+		EnemyAI.sightDistance = 0;
+		EnemyAI fallen = scene.Enemies[0], beyond = scene.Enemies[1];
+		Host.Frame();
+		Rocket(fallen.transform.position - 2 * Vector3.forward);
+		Host.Frame();
+		Assert.Equal(2, scene.Count.Counter);
+
+		beyond.transform.position = fallen.transform.position + 2 * Vector3.forward;
+		Rocket(fallen.transform.position - Vector3.forward);
+		Host.Frame();
+
+		Assert.Equal(0, beyond.GetComponent<CharacterStats>().health);
+		Assert.Equal(1, scene.Count.Counter);
+		Assert.Equal("1", scene.Count.EnemyLeft.text);
+	}
+
+	[Fact]
+	public void DogSentAtAnEnemyARocketKillsComesBackWithoutABite()
+	{
+		PlayScene scene = Play(1);
+		scene.Player.transform.rotation = Quaternion.identity;
+		Host.Frame();
+		scene.DogSight.DogAttack();
+		Host.Run(1);
+		Rocket(scene.Enemies[0].transform.position - 2 * Vector3.forward);
+		Host.Frame();
+		Assert.Equal(2, scene.Count.Counter);
+
+		Host.Run(6);
+
+		DogScript dog = scene.Dog.GetComponent<DogScript>();
+		Assert.Equal(2, scene.Count.Counter);
+		Assert.False(dog.AttackMode);
+		Assert.DoesNotContain("PlayOneShot EnemyDogBite", Host.Logs);
+		Assert.False(scene.Dog.activeSelf);
+	}
+
+	[Fact]
 	public void BlastStopsArtilleryAndRemovesItsBodyAfter14Seconds()
 	{
 		Turret turret = null;
