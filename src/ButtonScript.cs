@@ -101,7 +101,9 @@ public class ButtonScript : MonoBehaviour {
 	{
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // Back or Escape always returns to the Loading scene, from any screen.
+            // Back or Escape always returns to the Loading scene, from any screen, with the sound
+            // that Pause muted back on.
+            AudioListener.volume = 1;
             Application.LoadLevel("Loading");
         }
 	}
@@ -188,6 +190,7 @@ public class ButtonScript : MonoBehaviour {
 	{
         SoundEffectsHelper.Instance.ButtonClickSoundEffect ();
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
 		BackButtonAccordingToScene.EnableSelectLevel = false;
         Application.LoadLevelAsync (0);
 	}
@@ -205,11 +208,13 @@ public class ButtonScript : MonoBehaviour {
 		// Destroys the Dog before reloading; this needs ButtonController.Instance to exist.
 		Destroy (ButtonController.Instance.Dog);
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
 		SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 	}
 	public void LevelSelection()
 	{
 		SoundEffectsHelper.Instance.ButtonClickSoundEffect ();
+		AudioListener.volume = 1;
 		Application.LoadLevelAsync ("LevelSelection");
 	}
 	public void No()
@@ -290,13 +295,15 @@ public class ButtonScript : MonoBehaviour {
 		Invoke ("GameOver", 2);
 	}
 	/// <summary>
-	/// Closes every child dialog, not just the one that started the close animation.
+	/// Closes every child dialog, the settings panel too, not just the one that started the close
+	/// animation.
 	/// </summary>
 	public void DeactiveChildMainMenuPanels ()
 	{
 		StorePanel.gameObject.SetActive (false);
 		RateUsPanel.gameObject.SetActive (false);
 		QuitPanel.gameObject.SetActive (false);
+		SettingPanel.gameObject.SetActive (false);
 	}
 	void GameOver()
 	{
@@ -308,6 +315,7 @@ public class ButtonScript : MonoBehaviour {
 		SoundEffectsHelper.Instance.ButtonClickSoundEffect ();
 		// PanelNumber 4 is read by the main menu scene to choose which panel to open.
 		PlayerPrefs.SetInt ("PanelNumber", 4);
+		AudioListener.volume = 1;
 		Application.LoadLevel ("MainMenu");
 	}
 
@@ -343,10 +351,12 @@ public class ButtonScript : MonoBehaviour {
 	}
 	public void Deactive_PausePanel()
 	{
-		// Unlike Active_PausePanel, this does not skip null entries, so an empty slot throws.
 		for (int i = 0; i < PausePanel.Length;i++) 
 		{
-			PausePanel[i].gameObject.SetActive(false);
+			if (PausePanel [i] != null) 
+			{
+				PausePanel[i].gameObject.SetActive(false);
+			}
 		}
 	}
 

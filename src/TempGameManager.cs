@@ -205,7 +205,7 @@ public class TempGameManager : MonoBehaviour
 			Env4.gameObject.SetActive (true);
 			ActivateLevel();
 
-			Control.transform.localRotation=new Quaternion(0,180,0,1);
+			Control.transform.localRotation=Quaternion.Euler(0,180,0);
 			Control.transform.parent=null;
 
 			Control.transform.localPosition=Player_Positions_AcordToLevel[4];
@@ -223,7 +223,7 @@ public class TempGameManager : MonoBehaviour
 			Control.transform.parent=null;
 			// For levels 6 and 7 the rotation is set after the parent is cleared, so the value is
 			// taken in world space.
-			Control.transform.localRotation=new Quaternion(0,90,0,1);
+			Control.transform.localRotation=Quaternion.Euler(0,90,0);
 
 			Control.transform.localPosition=Player_Positions_AcordToLevel[5];
 			RenderSettings.skybox=Skybox_According_To_Level[0];

@@ -293,9 +293,9 @@ public class TutorialHandling : MonoBehaviour
                     Speaker.Speak(Text[9]);
                 }
                 TutorialObjs[7].GetComponent<Animator>().enabled = false;
-                Color temp = TutorialObjs[7].transform.GetComponent<Image>().color;
+                Color temp = TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color;
                 temp = Color.white;
-                TutorialObjs[7].transform.GetComponent<Image>().color = temp;
+                TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color = temp;
                 TutorialObjs[7].transform.localScale = new Vector3(0.3250892f, 1.710623f, 1.644426f);
                 TutorialObjs[8].GetComponent<Animator>().enabled = true;
                 // ColorBlock is a struct, so the whole block has to be written back for

@@ -11,6 +11,7 @@ public class rocket : MonoBehaviour
     private Collider hitCollider;
     private Rigidbody hitRigidbody;
     private float explosionDamageAmt;
+    private bool exploded;
 	
 	[Tooltip("Layers that will be hit by explosion.")]
     public LayerMask blastMask; //Layers that will be affected by explosion
@@ -46,10 +47,14 @@ public class rocket : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs on any collision, so the rocket explodes on whatever it touches first.
+    /// Runs on any collision, so the rocket explodes on whatever it touches first, and only once
+    /// when it touches several things in the same physics step.
     /// </summary>
     void OnCollisionEnter()
     {  
+        if (exploded)
+            return;
+        exploded = true;
         //Collider center sphere (explosion radius) and blast mask (which controls which objects will be affected)
         Collider[] colliders = Physics.OverlapSphere(transform.position, radius, blastMask, QueryTriggerInteraction.Ignore);
         for (int i = 0; i < colliders.Length; i++)
@@ -192,6 +197,9 @@ public class rocket : MonoBehaviour
                                 // hierarchy throws here.
                                 Destroy(hitCollider.transform.parent.parent.GetComponent<Turret>());
                                 hitCollider.transform.GetComponent<RagdollEnable>().EnableRagdoll();
+                                // Layer 2 is Ignore Raycast, as for a destroyed tank, so a later blast
+                                // on the body does not count the unit again.
+                                hitCollider.gameObject.layer = 2;
                                 if(EnemyCount1.Instance != null)
                                     if(EnemyCount1.Instance.KillAllEnemies)
                                     {

@@ -129,6 +129,7 @@ public class CombatTests : World
 		Host.Load("Test", () =>
 		{
 			Rocket(Vector3.zero);
+			Thing("Rubble", 8, Vector3.forward); // touched in the same step as the ground: one blast still
 			soldier = Thing("Soldier", 13, new Vector3(3.5f, 0, 0)).AddComponent<CharacterDamage>();
 			officer = Make("Officer").AddComponent<CharacterDamage>();
 			Thing("Arm", 13, new Vector3(-3.5f, 0, 0), officer.gameObject).AddComponent<LocationDamage>();
@@ -277,7 +278,9 @@ public class CombatTests : World
 		Assert.False(turret);
 		Assert.False(gunner.GetComponentInChildren<Rigidbody>().isKinematic);
 		Assert.Equal(2, machines.Counter);
+		Rocket(Vector3.zero);
 		Host.Run(13.9f);
+		Assert.Equal(2, machines.Counter);
 		Assert.True(gunner);
 		Host.Run(0.2f);
 		Assert.False(gunner);

@@ -68,10 +68,19 @@ public class LevelSetupTests : World
 		Assert.Equal(new[] { "Level_5" }, scene.Levels.Where(l => l.activeSelf).Select(l => l.name));
 		Assert.Null(scene.Control.transform.parent);
 		Assert.Equal(scene.Game.Player_Positions_AcordToLevel[4], scene.Control.transform.position);
-		// The rig's 30 degrees add to the near half turn that (0, 180, 0, 1) gives.
-		Assert.Equal(209.36, scene.Control.transform.eulerAngles.y, 1);
+		// The rig's 30 degrees add to the half turn.
+		Assert.Equal(210, scene.Control.transform.eulerAngles.y, 2);
 		Assert.Null(RenderSettings.skybox);
 		Assert.Equal(40, EnemyAI.ActiveRange);
+	}
+
+	[Fact]
+	public void Level6IsTurnedAQuarterAfterLeavingTheRig()
+	{
+		PlayScene scene = Play(6);
+
+		Assert.Null(scene.Control.transform.parent);
+		Assert.Equal(90, scene.Control.transform.eulerAngles.y, 2);
 	}
 
 	[Fact]

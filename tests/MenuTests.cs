@@ -127,15 +127,16 @@ public class MenuTests : World
 	public void PauseFreezesAndResumeUndoes()
 	{
 		ButtonScript buttons = Play(1).Buttons;
+		buttons.PausePanel = new[] { null, buttons.PausePanel[0] };
 		buttons.Pause();
 		Assert.Equal((0f, 0f), (AudioListener.volume, Time.timeScale));
 		Assert.False(buttons.MiniMapObj[0].activeSelf);
-		Assert.True(buttons.PausePanel[0].activeSelf);
+		Assert.True(buttons.PausePanel[1].activeSelf);
 
 		buttons.Resume();
 		Assert.Equal((1f, 1f), (AudioListener.volume, Time.timeScale));
 		Assert.True(buttons.MiniMapObj[0].activeSelf);
-		Assert.False(buttons.PausePanel[0].activeSelf);
+		Assert.False(buttons.PausePanel[1].activeSelf);
 		Assert.Equal(2, Clicks);
 	}
 
@@ -200,8 +201,10 @@ public class MenuTests : World
 	public void RetryShowsLoadingAndReloadsScene()
 	{
 		PlayScene scene = Play(1);
+		AudioListener.volume = 0;
 		scene.Buttons.Retry();
 		Assert.True(scene.Buttons.LoadingPanel.activeSelf);
+		Assert.Equal(1, AudioListener.volume);
 		Host.Frame();
 		Assert.False(scene.Dog);
 		Assert.Equal(("Play", "Play"), (Host.RequestedScene, SceneManager.GetActiveScene().name));
@@ -211,21 +214,25 @@ public class MenuTests : World
 	[Fact]
 	public void NavigationButtonsAndEscapeLoadTheirScenes()
 	{
+		// Each way out of a paused or finished level turns the sound that it muted back on.
 		Play(1);
 		Host.Frame();
+		AudioListener.volume = 0;
 		Host.Press(KeyCode.Escape);
 		Host.Frame();
-		Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+		Assert.Equal(("Loading", 1f), (SceneManager.GetActiveScene().name, AudioListener.volume));
 
 		ButtonScript buttons = Play(1).Buttons;
-		Time.timeScale = 0;
+		(Time.timeScale, AudioListener.volume) = (0, 0);
 		BackButtonAccordingToScene.EnableSelectLevel = true;
 		buttons.MainMenu();
-		Assert.Equal(("0", 1f, false), (Host.RequestedScene, Time.timeScale, BackButtonAccordingToScene.EnableSelectLevel));
+		Assert.Equal(("0", 1f, 1f, false), (Host.RequestedScene, Time.timeScale, AudioListener.volume, BackButtonAccordingToScene.EnableSelectLevel));
+		AudioListener.volume = 0;
 		buttons.LevelSelection();
-		Assert.Equal("LevelSelection", Host.RequestedScene);
+		Assert.Equal(("LevelSelection", 1f), (Host.RequestedScene, AudioListener.volume));
+		AudioListener.volume = 0;
 		buttons.NextButton();
-		Assert.Equal(("MainMenu", 4), (Host.RequestedScene, PlayerPrefs.GetInt("PanelNumber")));
+		Assert.Equal(("MainMenu", 4, 1f), (Host.RequestedScene, PlayerPrefs.GetInt("PanelNumber"), AudioListener.volume));
 		PlayerPrefs.SetInt("LanguageIsSet", 1);
 		buttons.MainMenuBackButton();
 		Assert.Equal(("Loading", 0), (Host.RequestedScene, PlayerPrefs.GetInt("LanguageIsSet")));
