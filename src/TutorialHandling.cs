@@ -235,19 +235,13 @@ public class TutorialHandling : MonoBehaviour
                     Speaker.Speak(Text[7]);
                 }
                 TutorialObjs[5].GetComponent<Animator>().enabled = false;
-                // Color is a struct, so a changed copy does nothing until it is assigned back to
-                // the Image.
-                Color tempKnob = TutorialObjs[5].transform.GetComponent<Image>().color;
-                tempKnob = Color.white;
-                TutorialObjs[5].transform.GetComponent<Image>().color = tempKnob;
+                TutorialObjs[5].transform.GetComponent<Image>().color = Color.white;
                 // This restores the knob's own non-uniform rest scale, not 1,1,1. It must match
                 // the scale set up for this object.
                 TutorialObjs[5].transform.localScale = new Vector3(0.3250892f, 1.710623f, 1.644426f);
                 TutorialObjs[6].GetComponent<Animator>().enabled = true;
 
-                Color temp = TutorialObjs[6].GetComponent<Image>().color;
-                temp = Color.red;
-                TutorialObjs[6].GetComponent<Image>().color = temp;
+                TutorialObjs[6].GetComponent<Image>().color = Color.red;
                 OnlyOnce = false;
             }
             
@@ -266,15 +260,11 @@ public class TutorialHandling : MonoBehaviour
                     Speaker.Speak(Text[8]);
                 }
                 TutorialObjs[6].GetComponent<Animator>().enabled = false;
-                Color temp = TutorialObjs[6].transform.GetComponent<Image>().color;
-                temp = Color.white;
-                TutorialObjs[6].transform.GetComponent<Image>().color = temp;
+                TutorialObjs[6].transform.GetComponent<Image>().color = Color.white;
                 TutorialObjs[6].transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 TutorialObjs[7].GetComponent<Animator>().enabled = true;
 
-                Color temp1 = TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color;
-                temp1 = Color.red;
-                TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color = temp1;
+                TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color = Color.red;
                 OnlyOnce = false;
             }
             
@@ -293,9 +283,7 @@ public class TutorialHandling : MonoBehaviour
                     Speaker.Speak(Text[9]);
                 }
                 TutorialObjs[7].GetComponent<Animator>().enabled = false;
-                Color temp = TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color;
-                temp = Color.white;
-                TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color = temp;
+                TutorialObjs[7].transform.GetChild(0).GetComponent<Image>().color = Color.white;
                 TutorialObjs[7].transform.localScale = new Vector3(0.3250892f, 1.710623f, 1.644426f);
                 TutorialObjs[8].GetComponent<Animator>().enabled = true;
                 // ColorBlock is a struct, so the whole block has to be written back for
@@ -408,7 +396,7 @@ public class TutorialHandling : MonoBehaviour
                 TutorialObjs[10].gameObject.GetComponent<Button>().colors = cb;
                 DogAttackButton = false;
                 GameComplete = true;
-                OnlyOnce = true; ;
+                OnlyOnce = true;
                 print("INS");
             }
             
