@@ -4,7 +4,7 @@ using UnityEngine;
 public class bl_MiniMapItem : MonoBehaviour
 {
 	/// <summary>The mark leaves the minimap.</summary>
-	public void DestroyItem(bool inmediate)
+	public void DestroyItem(bool immediate)
 	{
 		Destroy(this);
 	}
